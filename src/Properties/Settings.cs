@@ -1,0 +1,27 @@
+namespace SOEDataProcessing.Properties
+{
+	internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase
+	{
+		
+		private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+		
+		public static Settings Default
+		{
+			get
+			{
+				return defaultInstance;
+			}
+		}
+		
+		[global::System.Configuration.ApplicationScopedSettingAttribute()]
+		[global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
+		[global::System.Configuration.DefaultSettingValueAttribute("Data Source=localhost;Initial Catalog=SOEdb;Integrated Security=True")]
+		public string SOEConnectionString
+		{
+			get
+			{
+				return ((string)(this["SOEConnectionString"]));
+			}
+		}
+	}
+}
